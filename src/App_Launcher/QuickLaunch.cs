@@ -311,7 +311,7 @@ namespace App_Launcher
                             string[] items = app.Split('^');
                             if (itema.StartsWith(items[0]))
                             {
-                                appt = Tuple.Create(items[0], items[1], items[2]);
+                                appt = Tuple.Create(items[0], items[1], items.Length > 2 ? items[2] : string.Empty);
                             }
                         }
                         if (appt.Equals(Tuple.Create("0", "0", "0")))
