@@ -118,17 +118,17 @@ namespace Launchers.Tests
         }
 
         [Fact]
-        public void SelectingARowStartsTheLastMatchingEntryAndAFailedStartShowsTheErrorBox()
+        public void SelectingARowStartsThatEntryAndAFailedStartShowsTheErrorBox()
         {
             var dir = Ui.TempDir();
             string game = Path.Combine(dir, "game"), game2 = Path.Combine(dir, "game2");
             Saved(true, "Game 2^" + Ui.Touch + "^ " + game2, "Game^" + Ui.Touch + "^ " + game, "Broken^/no/such/program");
             using (var form = Open())
             {
-                // The row "Game 2" starts with both names; the later entry, "Game", is started.
+                // The row "Game 2" also starts with the later name "Game"; only "Game 2" is started.
                 Select(form, 0);
-                Ui.WaitFor(() => File.Exists(game));
-                Assert.False(File.Exists(game2));
+                Ui.WaitFor(() => File.Exists(game2));
+                Assert.False(File.Exists(game));
 
                 Assert.Equal("", Ui.Answer("OK", () => Select(form, 2)));
                 Assert.True(form.Visible);
@@ -138,7 +138,7 @@ namespace Launchers.Tests
         [Fact]
         public void RemoveDeletesTheSelectedRowAndIsEnabledOnlyWhileARowIsSelected()
         {
-            Saved(true, "A^a", "B^b");
+            Saved(true, "A^a", "B2^b2", "B^b");
             using (var form = Open())
             {
                 Editor(form);
@@ -151,8 +151,8 @@ namespace Launchers.Tests
 
                 Select(form, 1);
                 remove.PerformClick();
-                Assert.Equal(new[] { "A^a" }, Apps);
-                Assert.Equal(new[] { "A" }, Rows(form));
+                Assert.Equal(new[] { "A^a", "B^b" }, Apps);
+                Assert.Equal(new[] { "A", "B" }, Rows(form));
                 Assert.False(remove.Enabled);
             }
         }
@@ -233,9 +233,11 @@ namespace Launchers.Tests
                 first.WaitForExit();
             }
 
-            // "QuickLaunch2" starts with both names: the seeded entry matches first, the later one wins.
-            var marker = Path.Combine(xdg, "launched");
-            File.WriteAllText(config, File.ReadAllText(config).Replace(seed, seed + "<string>QuickLaunch2^" + Ui.Touch + "^ " + marker + "</string>"));
+            // "Game2" is a two-part entry, a script with no args; "Game2" also starts with the later name "Game".
+            string script = Path.Combine(xdg, "game2"), marker = script + ".ran", wrong = Path.Combine(xdg, "game");
+            File.WriteAllText(script, "#!/bin/sh\ntouch \"$0.ran\"\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            File.WriteAllText(config, File.ReadAllText(config).Replace(seed, seed + "<string>Game2^" + script + "</string><string>Game^" + Ui.Touch + "^ " + wrong + "</string>"));
 
             using (var none = Run(xdg, "--launch=Nothing"))
             {
@@ -244,12 +246,13 @@ namespace Launchers.Tests
             }
             Assert.False(File.Exists(marker));
 
-            using (var launch = Run(xdg, "--launch=QuickLaunch2"))
+            using (var launch = Run(xdg, "--launch=Game2"))
             {
                 Assert.True(launch.WaitForExit(30000));
                 Assert.Equal(1, launch.ExitCode);
             }
             Ui.WaitFor(() => File.Exists(marker));
+            Assert.False(File.Exists(wrong));
         }
     }
 }

@@ -66,8 +66,8 @@ namespace App_Launcher
             foreach (var text in apps)
             {
                 id++;
-                // Names are padded with trailing spaces for display. Lookups elsewhere match an
-                // entry when the row text starts with its stored name, so the padding does not
+                // Names are padded with trailing spaces for display. Lookups elsewhere compare the
+                // row text and the stored name without trailing spaces, so the padding does not
                 // stop a match.
                 ListViewItem entry = new ListViewItem(this.SplitAtCaret(text).Item1 + "                                                                                                                                                       ");
                 // id is incremented before indexing, so the first entry gets colors[1]
@@ -100,10 +100,8 @@ namespace App_Launcher
                     foreach (string app in apps)
                     {
                         var items = this.SplitAtCaret(app);
-                        // This is a prefix match, and the last matching entry wins. For example,
-                        // the row "Game 2   …" matches both "Game" and "Game 2", and whichever
-                        // comes later in the list is launched.
-                        if (itema.StartsWith(items.Item1))
+                        // The row "Game 2   …" matches only the entry named "Game 2", not "Game".
+                        if (itema.TrimEnd() == items.Item1.TrimEnd())
                         {
                             appt = items;
                         }
@@ -228,7 +226,7 @@ namespace App_Launcher
 
                 foreach (string app in apps)
                 {
-                    if (ItemView.SelectedItems[0].Text.StartsWith(this.SplitAtCaret(app).Item1))
+                    if (ItemView.SelectedItems[0].Text.TrimEnd() == this.SplitAtCaret(app).Item1.TrimEnd())
                     {
                         appt = app;
                     }
@@ -293,7 +291,7 @@ namespace App_Launcher
             {
                 foreach (var arg in args)
                 {
-                    // "--launch=" picks an entry by the same prefix rule as a click. The form is
+                    // "--launch=" picks the entry with exactly that name. The form is
                     // never shown on this path: the process exits after the start attempt, whether
                     // it succeeds or fails.
                     if (arg.StartsWith("--launch="))
@@ -309,7 +307,7 @@ namespace App_Launcher
                         foreach (string app in apps)
                         {
                             string[] items = app.Split('^');
-                            if (itema.StartsWith(items[0]))
+                            if (itema == items[0])
                             {
                                 appt = Tuple.Create(items[0], items[1], items.Length > 2 ? items[2] : string.Empty);
                             }
