@@ -155,8 +155,8 @@ namespace App_Launcher
                     return;
                 }
             }
-            // Args are stored after "^ ", so Item3 of a split entry begins with a space.
-            apps.Add(key + "^" + value + ((args != null || args != "") ? "^ " + args : ""));
+            // Args, when given, are stored after "^ ", so Item3 of a split entry begins with a space.
+            apps.Add(key + "^" + value + ((args != null && args != "") ? "^ " + args : ""));
             Properties.Settings.Default.apps2 = apps;
             Properties.Settings.Default.Save();
             Properties.Settings.Default.Reload();
