@@ -104,6 +104,14 @@ namespace QuickLaunch
         /// </summary>
         private void ShowGroups()
         {
+            // The old buttons and the images loaded for them are released before they are cleared.
+            foreach(Control control in ctlLayout.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+
+                (control as Button)?.Image?.Dispose();
+            }
+
             ctlLayout.Controls.Clear();
 
             foreach(var item in _settings.Groups)
@@ -142,6 +150,14 @@ namespace QuickLaunch
         /// </summary>
         private void ShowGroup(Group group)
         {
+            // The old buttons and the images loaded for them are released before they are cleared.
+            foreach(Control control in ctlLayout.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+
+                (control as Button)?.Image?.Dispose();
+            }
+
             ctlLayout.Controls.Clear();
 
             foreach (var item in group.Items)
