@@ -104,13 +104,7 @@ namespace QuickLaunch
         /// </summary>
         private void ShowGroups()
         {
-            // The old buttons and the images loaded for them are released before they are cleared.
-            foreach(Control control in ctlLayout.Controls.Cast<Control>().ToList())
-            {
-                control.Dispose();
-
-                (control as Button)?.Image?.Dispose();
-            }
+            DisposeButtons();
 
             ctlLayout.Controls.Clear();
 
@@ -150,13 +144,7 @@ namespace QuickLaunch
         /// </summary>
         private void ShowGroup(Group group)
         {
-            // The old buttons and the images loaded for them are released before they are cleared.
-            foreach(Control control in ctlLayout.Controls.Cast<Control>().ToList())
-            {
-                control.Dispose();
-
-                (control as Button)?.Image?.Dispose();
-            }
+            DisposeButtons();
 
             ctlLayout.Controls.Clear();
 
@@ -167,6 +155,19 @@ namespace QuickLaunch
                 button.Click += OnLaunch;
 
                 ctlLayout.Controls.Add(button);
+            }
+        }
+
+        /// <summary>
+        /// Releases the shown buttons and the images loaded for them before the layout is cleared.
+        /// </summary>
+        private void DisposeButtons()
+        {
+            foreach(Control control in ctlLayout.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+
+                (control as Button)?.Image?.Dispose();
             }
         }
 
