@@ -237,7 +237,7 @@ namespace App_Launcher
             ItemView.TabIndex = 0;
             ItemView.UseCompatibleStateImageBehavior = false;
             ItemView.View = View.Details;
-            ItemView.SelectedIndexChanged += new EventHandler(ListView1_ItemActivate);
+            ItemView.SelectedIndexChanged += new EventHandler(ItemView_SelectedIndexChanged);
             // 
             // QuickLaunch
             // 

@@ -77,10 +77,9 @@ namespace App_Launcher
             }
         }
         /// <summary>
-        /// This is wired to SelectedIndexChanged, so it also fires when the selection is cleared.
-        /// In that case Remove is disabled again.
+        /// This also fires when the selection is cleared. In that case Remove is disabled again.
         /// </summary>
-        private void ListView1_ItemActivate(object sender, EventArgs e)
+        private void ItemView_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (ItemView.SelectedItems.Count > 0)
             {
