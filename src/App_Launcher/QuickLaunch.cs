@@ -137,7 +137,7 @@ namespace App_Launcher
 
             }
         }
-        private void AddOrUpdateAppSettings(string key, string value, string args)
+        private void AddApp(string name, string location, string args)
         {
             StringCollection apps = Properties.Settings.Default.apps2;
 
@@ -149,13 +149,13 @@ namespace App_Launcher
             {
                 // Names are compared case-insensitively. Adding an existing name returns without
                 // saving, and the earlier entry stays unchanged.
-                if (SplitAtCaret(app).Item1.ToLower() == SplitAtCaret(key).Item1.ToLower())
+                if (SplitAtCaret(app).Item1.ToLower() == SplitAtCaret(name).Item1.ToLower())
                 {
                     return;
                 }
             }
             // Args, when given, are stored after "^ ", so Item3 of a split entry begins with a space.
-            apps.Add(key + "^" + value + ((args != null && args != "") ? "^ " + args : ""));
+            apps.Add(name + "^" + location + ((args != null && args != "") ? "^ " + args : ""));
             Properties.Settings.Default.apps2 = apps;
             Properties.Settings.Default.Save();
             Properties.Settings.Default.Reload();
@@ -185,7 +185,7 @@ namespace App_Launcher
                 MessageBox.Show("Unfortunatly the name, location, or args of your app cannot contain any carots (^)\nsorry ;(", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            AddOrUpdateAppSettings(txtName.Text, txtLoc.Text, txtArgs.Text);
+            AddApp(txtName.Text, txtLoc.Text, txtArgs.Text);
             ItemView.Items.Clear();
             AddItemsToListView(ItemView);
             button2.Enabled = false;
