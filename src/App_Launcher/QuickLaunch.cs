@@ -92,7 +92,7 @@ namespace App_Launcher
                         apps = new StringCollection();
                     }
                     var appt = Tuple.Create("0", "0", "0");
-                    string itema = ItemView.SelectedItems[0].Text;
+                    string selectedText = ItemView.SelectedItems[0].Text;
 
 
 
@@ -100,7 +100,7 @@ namespace App_Launcher
                     {
                         var items = this.SplitAtCaret(app);
                         // The row "Game 2   …" matches only the entry named "Game 2", not "Game".
-                        if (itema.TrimEnd() == items.Item1.TrimEnd())
+                        if (selectedText.TrimEnd() == items.Item1.TrimEnd())
                         {
                             appt = items;
                         }
@@ -116,7 +116,7 @@ namespace App_Launcher
 
                     try
                     {
-                        Process a = Process.Start(applocation, appargs);
+                        Process.Start(applocation, appargs);
                         if (!Properties.Settings.Default.keep)
                         {
                             // The launcher quits right after a successful start unless "Keep
@@ -230,7 +230,7 @@ namespace App_Launcher
                         appt = app;
                     }
                 }
-                if (!(appt == ""))
+                if (appt != "")
                 {
                     apps.Remove(appt);
                 }
@@ -295,7 +295,7 @@ namespace App_Launcher
                     // it succeeds or fails.
                     if (arg.StartsWith("--launch="))
                     {
-                        string itema = arg.Substring("--launch=".Length);
+                        string launchName = arg.Substring("--launch=".Length);
                         StringCollection apps = Properties.Settings.Default.apps2;
                         if (apps == null)
                         {
@@ -306,7 +306,7 @@ namespace App_Launcher
                         foreach (string app in apps)
                         {
                             string[] items = app.Split('^');
-                            if (itema == items[0])
+                            if (launchName == items[0])
                             {
                                 appt = Tuple.Create(items[0], items[1], items.Length > 2 ? items[2] : string.Empty);
                             }
