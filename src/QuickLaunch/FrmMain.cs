@@ -108,9 +108,9 @@ namespace QuickLaunch
 
             ctlLayout.Controls.Clear();
 
-            foreach(var item in _settings.Groups)
+            foreach(var group in _settings.Groups)
             {
-                var button = GetButton(item.Icon, item);
+                var button = GetButton(group.Icon, group);
 
                 button.Click += OnShowGroup;
 
